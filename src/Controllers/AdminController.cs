@@ -55,7 +55,7 @@ namespace Sample.Controllers
             for (int count = 0; count < Request.Files.Count; count++)
             {
                 var file = Request.Files[count];
-                file.SaveAs(Server.MapPath("~\\Images\\" + file.FileName));
+                file.SaveAs(Server.MapPath("~/Images/" + file.FileName));
                 i.Image = file.FileName;
             }
 
@@ -74,7 +74,7 @@ namespace Sample.Controllers
             for (int count = 0; count < Request.Files.Count; count++)
             {
                 var file = Request.Files[count];
-                file.SaveAs(Server.MapPath("~\\Images\\" + file.FileName));
+                file.SaveAs(Server.MapPath("~/Images/" + file.FileName));
                 i.Image = file.FileName;
             }
             repo.AddFruit(i);

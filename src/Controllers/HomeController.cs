@@ -83,7 +83,7 @@ namespace Sample.Controllers
             for (int count = 0; count < Request.Files.Count; count++)
             {
                 var file = Request.Files[count];
-                file.SaveAs(Server.MapPath("~\\Images\\" + file.FileName));
+                file.SaveAs(Server.MapPath("~/Images/" + file.FileName));
                 u.Image = file.FileName;
             }
             

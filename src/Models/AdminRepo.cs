@@ -66,7 +66,7 @@ namespace Sample.Models
         public void UpdateItem (Fruit f)
         {
 
-            db.Entry(f).State = System.Data.EntityState.Modified;
+            db.Entry(f).State = System.Data.Entity.EntityState.Modified;
             db.SaveChanges();
         }
         public Fruit Seacrh (Fruit f)

@@ -4,7 +4,7 @@ using System.ComponentModel.DataAnnotations;
 
 namespace Sample.Models
 {
-    public class Users
+    public class User
     {
         public int Id { get; set; }
         [Display(Name="User Name")]
@@ -14,11 +14,12 @@ namespace Sample.Models
         public string Email{ get; set; }
         public int Age { get; set; }
         [Required]
-        public string Type { get; set; }
+        public string Type_ { get; set; }
         public string Gender { get; set; }
         public string City { get; set; }
         public string Province { get; set; }
         public string Comment{ get; set; }
         public int Password { get; set; }
+        public string Image { get; set; }
     }
 }

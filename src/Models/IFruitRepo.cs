@@ -1,0 +1,8 @@
+using System.Web;
+
+namespace Sample.Models
+{
+    public interface IFruitRepo
+    {
+    }
+}

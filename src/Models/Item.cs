@@ -1,0 +1,9 @@
+namespace Sample.Models
+{
+    using System;
+
+    public class Item
+    {
+        public int Id { get; set; }
+    }
+}
