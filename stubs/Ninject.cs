@@ -48,7 +48,7 @@ namespace Ninject
             {
                 return make();
             }
-            if (type.IsAbstract || type.IsInterface || type.ContainsGenericParameters)
+            if (type.IsAbstract || type.IsInterface)
             {
                 return null;
             }
