@@ -48,7 +48,7 @@ namespace Ninject
             {
                 return make();
             }
-            if (type.IsAbstract || type.IsInterface)
+            if (type.IsAbstract)
             {
                 return null;
             }
