@@ -1,5 +1,6 @@
 using Sample.Models;
 using System;
+using System.IO;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
@@ -55,8 +56,8 @@ namespace Sample.Controllers
             for (int count = 0; count < Request.Files.Count; count++)
             {
                 var file = Request.Files[count];
-                file.SaveAs(Server.MapPath("~/Images/" + file.FileName));
-                i.Image = file.FileName;
+                file.SaveAs(Server.MapPath("~/Images/" + Path.GetFileName(file.FileName)));
+                i.Image = Path.GetFileName(file.FileName);
             }
 
 
@@ -74,8 +75,8 @@ namespace Sample.Controllers
             for (int count = 0; count < Request.Files.Count; count++)
             {
                 var file = Request.Files[count];
-                file.SaveAs(Server.MapPath("~/Images/" + file.FileName));
-                i.Image = file.FileName;
+                file.SaveAs(Server.MapPath("~/Images/" + Path.GetFileName(file.FileName)));
+                i.Image = Path.GetFileName(file.FileName);
             }
             repo.AddFruit(i);
          

@@ -1,5 +1,6 @@
 using Sample.Models;
 using System;
+using System.IO;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
@@ -83,8 +84,8 @@ namespace Sample.Controllers
             for (int count = 0; count < Request.Files.Count; count++)
             {
                 var file = Request.Files[count];
-                file.SaveAs(Server.MapPath("~/Images/" + file.FileName));
-                u.Image = file.FileName;
+                file.SaveAs(Server.MapPath("~/Images/" + Path.GetFileName(file.FileName)));
+                u.Image = Path.GetFileName(file.FileName);
             }
             
             repo.AddEmp(u);
