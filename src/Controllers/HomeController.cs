@@ -35,9 +35,9 @@ namespace Sample.Controllers
                     if (user != null)
                     {
                        
-                   if (user.Type_ == "Admin")
+                   if (user.Type == "Admin")
                         {
-                       Session["UserName"] = user.Type_;
+                       Session["UserName"] = user.Type;
                         Session["Id"] = user.Id;
                         Session.Timeout = 20;
                         return Redirect("/Admin/Add");

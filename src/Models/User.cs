@@ -14,7 +14,7 @@ namespace Sample.Models
         public string Email{ get; set; }
         public int Age { get; set; }
         [Required]
-        public string Type_ { get; set; }
+        public string Type { get; set; }
         public string Gender { get; set; }
         public string City { get; set; }
         public string Province { get; set; }

@@ -22,7 +22,7 @@ namespace Sample.Models
         }
      public void AddComment(User c)
         {
-            c.Type_="User";
+            c.Type="User";
             db.Users.Add(c);
             db.SaveChanges();
         }
