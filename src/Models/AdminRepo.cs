@@ -69,7 +69,7 @@ namespace Sample.Models
             db.Entry(f).State = System.Data.Entity.EntityState.Modified;
             db.SaveChanges();
         }
-        public Fruit Seacrh (Fruit f)
+        public Fruit Search (Fruit f)
         {
             itm = db.Fruits.First(x => x.Name == f.Name);
             if (itm != null)

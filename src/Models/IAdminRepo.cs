@@ -11,6 +11,6 @@ namespace Sample.Models
         void DeleteFruit(int id);
         void DeleteVegetable(int id);
         void UpdateItem(Fruit f);
-        Fruit Seacrh (Fruit f);
+        Fruit Search (Fruit f);
     }
 }
