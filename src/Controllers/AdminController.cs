@@ -11,7 +11,6 @@ namespace Sample.Controllers
     {
         // GET: /Admin/
         IAdminRepo repo;
-        MyDbEntities2 dc = new MyDbEntities2();
         public AdminController(IAdminRepo obj)
         {
             repo = obj;

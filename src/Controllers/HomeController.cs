@@ -106,7 +106,6 @@ namespace Sample.Controllers
         public JsonResult CheckUser()
         {
             MyDbEntities2 dc = new MyDbEntities2();
-            User us = new User();
             string name = Session["UserName"].ToString();
             try
             {

@@ -8,7 +8,6 @@ namespace Sample.Models
     public class UserRepo: IUserRepo
     {
         MyDbEntities2 db = new MyDbEntities2();
-        User us = new User();
         public void AddEmp(User u)
         {
             db.Users.Add(u);
